@@ -98,7 +98,7 @@ public class Player : MonoBehaviour {
 	}
 	void OnTriggerEnter2D(Collider2D collisionObject)
 	{
-		//When pick up a flower assign PKValue to the score, and delete the object
+		//When pick up a flower assign pickupValue to the score, and delete the object
 		if (collisionObject.CompareTag( "Pickup"))
 		{
 			playerScore += PickupFlower.pickupValue;
