@@ -63,7 +63,6 @@ public class Player : MonoBehaviour {
 	{
 		yvel = rb2d.velocity.y + Physics2D.gravity.y * Time.deltaTime;  //To reset so jumping prefab it self doesn't break
 		Vector3 zvel = rb2d.velocity;
-		zvel.y = rb2d.velocity.y;
 		zvel.z = 0f;
 		zvel.x = zvel.x * 0.75f;
 
